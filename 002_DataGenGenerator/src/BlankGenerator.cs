@@ -35,7 +35,7 @@ namespace DataGen.Generator
         /// <summary>
         /// Generatorの生成タイプを取得する。
         /// </summary>
-        public override DataGenerationType GenerationType => DataGenerationType.TYPE_CODE;
+        public override DataGenerationType GenerationType => DataGenerationType.Normal;
 
         /// <summary>
         /// Generatorが生成するデータの型を取得する。

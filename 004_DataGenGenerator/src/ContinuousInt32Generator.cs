@@ -61,7 +61,7 @@ namespace DataGen.Generator {
         /// データ生成方法の種類を取得します。
         /// </summary>
         public override DataGenerationType GenerationType {
-            get { return DataGenerationType.Serial; }
+            get { return DataGenerationType.Normal; }
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace DataGen.Generator
         {
             get
             {
-                return Plugin.DataGenerationType.Others;
+                return Plugin.DataGenerationType.Normal;
             }
         }
 

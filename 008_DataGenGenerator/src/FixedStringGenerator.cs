@@ -18,7 +18,7 @@ namespace DataGen.Generator
 
         public override DataGenerationType GenerationType
         {
-            get { return DataGenerationType.Text; }
+            get { return DataGenerationType.Normal; }
         }
 
         public override Type GenerateDataType

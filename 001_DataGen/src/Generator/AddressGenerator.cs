@@ -26,7 +26,7 @@ namespace DataGen.Generator {
         }
 
         public override DataGenerationType GenerationType {
-            get { return DataGenerationType.Dictionary; }
+            get { return DataGenerationType.Normal; }
         }
 
         public override Type GenerateDataType {

@@ -35,7 +35,7 @@ namespace DataGen.Generator
 
         public override DataGenerationType GenerationType
         {
-            get { return DataGenerationType.Element; }
+            get { return DataGenerationType.Reference; }
         }
 
         public override Type GenerateDataType

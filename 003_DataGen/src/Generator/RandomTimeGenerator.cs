@@ -95,7 +95,7 @@ namespace DataGen.Generator
 
         public override DataGenerationType GenerationType
         {
-            get { return DataGenerationType.Random; }
+            get { return DataGenerationType.Normal; }
         }
 
         public override String PluginName

@@ -36,7 +36,7 @@ namespace DataGen.Generator
 
 		public override DataGenerationType GenerationType
 		{
-			get { return DataGenerationType.Original; }
+			get { return DataGenerationType.Normal; }
 		}
 
 		public override Type GenerateDataType

@@ -156,7 +156,7 @@ namespace DataGen.Generator
         {
             get
             {
-                return DataGenerationType.Global;
+                return DataGenerationType.Normal;
             }
         }
 

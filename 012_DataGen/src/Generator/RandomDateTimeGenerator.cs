@@ -29,7 +29,7 @@ namespace DataGen.Generator
 
         public override DataGenerationType GenerationType
         {
-            get { return DataGenerationType.IndependentData; }
+            get { return DataGenerationType.Normal; }
         }
 
         public override Type GenerateDataType

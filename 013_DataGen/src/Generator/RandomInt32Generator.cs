@@ -23,7 +23,7 @@ namespace DataGen.Generator
 
         public override DataGenerationType GenerationType
         {
-            get { return DataGenerationType.Generation; }
+            get { return DataGenerationType.Normal; }
         }
 
         /// <summary>
