@@ -64,6 +64,11 @@ namespace DataGen.Tests
             return target.GetType().GetField(name, Members).GetValue(target);
         }
 
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, Members).SetValue(target, value);
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             Type type = target as Type ?? target.GetType();
