@@ -10,15 +10,18 @@ namespace DataGen.Tests
     /// Answers the modal dialogs that DataGen opens while a test drives it, from a WinForms timer
     /// that ticks inside their modal loops (Mono's dialogs are forms): message boxes are recorded
     /// and answered, file dialogs get the next queued file name (none left: cancel), and any other
-    /// modal form is handed to OnForm, or closed.
+    /// modal form is handed to OnForm, then closed.
     /// </summary>
     internal sealed class DialogDriver : IDisposable
     {
         private const BindingFlags Instance = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        private readonly Timer timer = new Timer() { Interval = 50 };
+        // Two timers: a timer does not tick again while its own handler runs, so the second one
+        // answers the message boxes that an OnForm callback brings up.
+        private readonly Timer[] timers = { new Timer() { Interval = 50 }, new Timer() { Interval = 50 } };
         private readonly HashSet<Form> handled = new HashSet<Form>();
         private bool inCallback;
+        private Exception error;
 
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<string> FileNames = new Queue<string>();
@@ -32,8 +35,11 @@ namespace DataGen.Tests
 
         public DialogDriver()
         {
-            this.timer.Tick += new EventHandler(this.Tick);
-            this.timer.Start();
+            foreach (Timer timer in this.timers)
+            {
+                timer.Tick += new EventHandler(this.Tick);
+                timer.Start();
+            }
         }
 
         private void Tick(object sender, EventArgs e)
@@ -76,6 +82,10 @@ namespace DataGen.Tests
                             this.OnForm(form);
                         }
                     }
+                    catch (Exception ex)
+                    {
+                        this.error = ex;
+                    }
                     finally
                     {
                         this.inCallback = false;
@@ -88,9 +98,17 @@ namespace DataGen.Tests
             }
         }
 
+        /// <summary>A failure inside OnForm fails the test when the driver is disposed.</summary>
         public void Dispose()
         {
-            this.timer.Dispose();
+            foreach (Timer timer in this.timers)
+            {
+                timer.Dispose();
+            }
+            if (this.error != null)
+            {
+                throw new Exception("OnForm failed", this.error);
+            }
         }
     }
 }
