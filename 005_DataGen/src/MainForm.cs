@@ -665,6 +665,11 @@ namespace DataGen
                 {
                     MessageBox.Show(uaex.Message, AppResource.FileLoadErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                catch (XmlException)
+                {
+                    // A file that is not XML at all fails in XmlDocument.Load, before the serializer.
+                    MessageBox.Show(AppResource.FileLoadErrorMessage_InaccurateFileSpecified, AppResource.FileLoadErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 catch (InvalidOperationException ioex)
                 {
                     // XmlSerializer reports malformed XML as InvalidOperationException wrapping an

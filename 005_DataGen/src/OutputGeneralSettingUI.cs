@@ -40,7 +40,9 @@ namespace DataGen
             InitializeComponent();
             this.Dock = DockStyle.Fill;
             this.cmbTextEncoding.DataSource = encodings;
-            this.cmbTextEncoding.DisplayMember = "EncodingName";
+            // The name is read from each item: Mono binds DisplayMember to the first item's own
+            // class (Shift-JIS), which fails for the UTF-16 and UTF-8 items.
+            this.cmbTextEncoding.Format += (sender, e) => e.Value = ((Encoding)e.ListItem).EncodingName;
 
             this.cmbNewlineCharacter.DataSource = newlines;
             this.cmbNewlineCharacter.DisplayMember = "NewlineCharacterName";

@@ -48,6 +48,8 @@ namespace DataGen.Tests
         internal static void Generate(MainForm form, DialogDriver driver, string path)
         {
             driver.FileNames.Enqueue(path);
+            // As under Application.Run, the worker reports back on the UI thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Click(form, "btnGenerate_Click");
             PumpUntil(() => Get(form, "dataGenerateWorker") == null);
         }
@@ -66,48 +68,51 @@ namespace DataGen.Tests
         [Fact]
         public void EveryGeneratorWritesItsValuesWithTheDefaultProjectSettings()
         {
-            string folder = NewFolder();
-            string[] dictionaries = WriteDictionaries(folder);
-            using (DialogDriver driver = new DialogDriver())
-            using (MainForm form = StartMainForm(driver))
+            OnUiThread(() =>
             {
-                AddColumn(form, "Address15", "AddressGenerator", Settings("DictionaryPath", new FilePath(dictionaries[0])));
-                AddColumn(form, "Address3", "AddressGenerator", Settings("DictionaryPath", new FilePath(dictionaries[1])));
-                AddColumn(form, "Hiragana", "AddressFHFuriganaGenerator", Reference("Address15"));
-                AddColumn(form, "Katakana", "AddressFKFuriganaGenerator", Reference("Address3"));
-                AddColumn(form, "HalfKana", "AddressHKFuriganaGenerator", Reference("Address3"));
-                AddColumn(form, "PostalCode", "PostalCodeGenerator", Reference("Address15"));
-                AddColumn(form, "Blank", "BlankGenerator");
-                AddColumn(form, "Time", "RandomTimeGenerator", Settings("LowerLimit", new DateTime(1753, 1, 1, 9, 5, 7), "UpperLimit", new DateTime(1753, 1, 1, 9, 5, 7)));
-                AddColumn(form, "Serial", "ContinuousInt32Generator", Settings("StartValue", 1, "EndValue", 2, "Step", 1, "IsLoop", true, "FormatString", "D3"));
-                AddColumn(form, "FixedDateTime", "FixedDateTimeGenerator", Settings("FixedValue", new DateTime(2024, 5, 6, 7, 8, 9)));
-                AddColumn(form, "FixedInt", "FixedInt32Generator", Settings("FixedValue", -42));
-                AddColumn(form, "FixedString", "FixedStringGenerator", Settings("FixedValue", "a,b"));
-                AddColumn(form, "Listed", "OrderListedStringGenerator", Settings("OrderList", new List<string>() { "x", "y", "z" }));
-                AddColumn(form, "Name", "PersonalNameGenerator", Settings("SurNameDictionaryPath", new FilePath(dictionaries[2]), "MalePreNameDictionaryPath", new FilePath(dictionaries[3]), "FemalePreNameDictionaryPath", new FilePath("")));
-                AddColumn(form, "NameReading", "PersonalNameHKFuriganaGenerator", Reference("Name"));
-                AddColumn(form, "Date", "RandomDateGenerator", Settings("LowerLimit", new DateTime(2020, 2, 3), "UpperLimit", new DateTime(2020, 2, 3)));
-                AddColumn(form, "DateTime", "RandomDateTimeGenerator", Settings("LowerLimit", new DateTime(2021, 3, 4, 5, 6, 7), "UpperLimit", new DateTime(2021, 3, 4, 5, 6, 7)));
-                AddColumn(form, "Int", "RandomInt32Generator", Settings("LowerLimit", 5, "UpperLimit", 5, "FormatString", "D2"));
-                ((NumericUpDown)Get(form, "nudGenerateCount")).Value = 3;
+                string folder = NewFolder();
+                string[] dictionaries = WriteDictionaries(folder);
+                using (DialogDriver driver = new DialogDriver())
+                using (MainForm form = StartMainForm(driver))
+                {
+                    AddColumn(form, "Address15", "AddressGenerator", Settings("DictionaryPath", new FilePath(dictionaries[0])));
+                    AddColumn(form, "Address3", "AddressGenerator", Settings("DictionaryPath", new FilePath(dictionaries[1])));
+                    AddColumn(form, "Hiragana", "AddressFHFuriganaGenerator", Reference("Address15"));
+                    AddColumn(form, "Katakana", "AddressFKFuriganaGenerator", Reference("Address3"));
+                    AddColumn(form, "HalfKana", "AddressHKFuriganaGenerator", Reference("Address3"));
+                    AddColumn(form, "PostalCode", "PostalCodeGenerator", Reference("Address15"));
+                    AddColumn(form, "Blank", "BlankGenerator");
+                    AddColumn(form, "Time", "RandomTimeGenerator", Settings("LowerLimit", new DateTime(1753, 1, 1, 9, 5, 7), "UpperLimit", new DateTime(1753, 1, 1, 9, 5, 7)));
+                    AddColumn(form, "Serial", "ContinuousInt32Generator", Settings("StartValue", 1, "EndValue", 2, "Step", 1, "IsLoop", true, "FormatString", "D3"));
+                    AddColumn(form, "FixedDateTime", "FixedDateTimeGenerator", Settings("FixedValue", new DateTime(2024, 5, 6, 7, 8, 9)));
+                    AddColumn(form, "FixedInt", "FixedInt32Generator", Settings("FixedValue", -42));
+                    AddColumn(form, "FixedString", "FixedStringGenerator", Settings("FixedValue", "a,b"));
+                    AddColumn(form, "Listed", "OrderListedStringGenerator", Settings("OrderList", new List<string>() { "x", "y", "z" }));
+                    AddColumn(form, "Name", "PersonalNameGenerator", Settings("SurNameDictionaryPath", new FilePath(dictionaries[2]), "MalePreNameDictionaryPath", new FilePath(dictionaries[3]), "FemalePreNameDictionaryPath", new FilePath("")));
+                    AddColumn(form, "NameReading", "PersonalNameHKFuriganaGenerator", Reference("Name"));
+                    AddColumn(form, "Date", "RandomDateGenerator", Settings("LowerLimit", new DateTime(2020, 2, 3), "UpperLimit", new DateTime(2020, 2, 3)));
+                    AddColumn(form, "DateTime", "RandomDateTimeGenerator", Settings("LowerLimit", new DateTime(2021, 3, 4, 5, 6, 7), "UpperLimit", new DateTime(2021, 3, 4, 5, 6, 7)));
+                    AddColumn(form, "Int", "RandomInt32Generator", Settings("LowerLimit", 5, "UpperLimit", 5, "FormatString", "D2"));
+                    ((NumericUpDown)Get(form, "nudGenerateCount")).Value = 3;
 
-                string output = Path.Combine(folder, "out.csv");
-                Generate(form, driver, output);
+                    string output = Path.Combine(folder, "out.csv");
+                    Generate(form, driver, output);
 
-                Assert.Equal(new[] { AppResource.GenerateCompletedMessage }, driver.Messages);
-                string[] lines = File.ReadAllText(output, ShiftJis).Split(new[] { "\r\n" }, StringSplitOptions.None);
-                Assert.Equal(5, lines.Length);
-                Assert.Equal("Address15,Address3,Hiragana,Katakana,HalfKana,PostalCode,Blank,Time,Serial,FixedDateTime,FixedInt,FixedString,Listed,Name,NameReading,Date,DateTime,Int", lines[0]);
-                string row = "東京都千代田区千代田,大阪府大阪市北区梅田,とうきょうとちよだくちよだ,オオサカフオオサカシキタクウメダ,ｵｵｻｶﾌｵｵｻｶｼｷﾀｸｳﾒﾀﾞ,1000001,,9:05:07,{0},2024/05/06 7:08:09,-42,\"a,b\",{1},山田 太郎,ﾔﾏﾀﾞ ﾀﾛｳ,2020/02/03,2021/03/04 5:06:07,05";
-                Assert.Equal(string.Format(row, "001", "x"), lines[1]);
-                Assert.Equal(string.Format(row, "002", "y"), lines[2]);
-                Assert.Equal(string.Format(row, "001", "z"), lines[3]);
-                Assert.Equal("", lines[4]);
+                    Assert.Equal(new[] { AppResource.GenerateCompletedMessage }, driver.Messages);
+                    string[] lines = File.ReadAllText(output, ShiftJis).Split(new[] { "\r\n" }, StringSplitOptions.None);
+                    Assert.Equal(5, lines.Length);
+                    Assert.Equal("Address15,Address3,Hiragana,Katakana,HalfKana,PostalCode,Blank,Time,Serial,FixedDateTime,FixedInt,FixedString,Listed,Name,NameReading,Date,DateTime,Int", lines[0]);
+                    string row = "東京都千代田区千代田,大阪府大阪市北区梅田,とうきょうとちよだくちよだ,オオサカフオオサカシキタクウメダ,ｵｵｻｶﾌｵｵｻｶｼｷﾀｸｳﾒﾀﾞ,1000001,,9:05:07,{0},2024/05/06 7:08:09,-42,\"a,b\",{1},山田 太郎,ﾔﾏﾀﾞ ﾀﾛｳ,2020/02/03,2021/03/04 5:06:07,05";
+                    Assert.Equal(string.Format(row, "001", "x"), lines[1]);
+                    Assert.Equal(string.Format(row, "002", "y"), lines[2]);
+                    Assert.Equal(string.Format(row, "001", "z"), lines[3]);
+                    Assert.Equal("", lines[4]);
 
-                DataGridView grid = (DataGridView)Get(form, "dgvGeneratedData");
-                Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", grid.Rows[2].Cells["NameReading"].Value);
-            }
+                    DataGridView grid = (DataGridView)Get(form, "dgvGeneratedData");
+                    Assert.Equal(3, grid.Rows.Count);
+                    Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", grid.Rows[2].Cells["NameReading"].Value);
+                }
+            });
         }
     }
 }

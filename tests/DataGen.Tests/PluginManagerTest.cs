@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using DataGen.Plugin;
 using Xunit;
+using static DataGen.Tests.TestEnvironment;
 
 namespace DataGen.Tests
 {
@@ -10,12 +11,15 @@ namespace DataGen.Tests
         [Fact]
         public void LoadsEveryGeneratorFromThePluginFolder()
         {
-            PluginManager<GeneratorBase> manager = new PluginManager<GeneratorBase>();
-            manager.LoadPlugins(TestEnvironment.PluginFolder, SearchOption.AllDirectories);
+            OnUiThread(() =>
+            {
+                PluginManager<GeneratorBase> manager = new PluginManager<GeneratorBase>();
+                manager.LoadPlugins(TestEnvironment.PluginFolder, SearchOption.AllDirectories);
 
-            Assert.Equal(17, manager.Plugins.Count);
-            Assert.DoesNotContain(manager.Plugins, p => string.IsNullOrEmpty(p.PluginName));
-            Assert.Equal(17, manager.Plugins.Select(p => p.ClassName).Distinct().Count());
+                Assert.Equal(17, manager.Plugins.Count);
+                Assert.DoesNotContain(manager.Plugins, p => string.IsNullOrEmpty(p.PluginName));
+                Assert.Equal(17, manager.Plugins.Select(p => p.ClassName).Distinct().Count());
+            });
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using DataGen.Plugin;
 
@@ -15,6 +18,10 @@ namespace DataGen.Tests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        private static readonly BlockingCollection<Action> uiWork = new BlockingCollection<Action>();
+        private static Thread uiThread;
+        private static Exception uiError;
+
         public static readonly Encoding ShiftJis = Encoding.GetEncoding("Shift-JIS");
 
         public static string BinFolder
@@ -25,6 +32,60 @@ namespace DataGen.Tests
         public static string PluginFolder
         {
             get { return Path.Combine(BinFolder, "plugin"); }
+        }
+
+        /// <summary>
+        /// Runs a test on the one thread that owns every form of the run, as DataGen has one UI
+        /// thread (Mono's WinForms marshals every Invoke and worker report to the first such
+        /// thread).
+        /// </summary>
+        public static void OnUiThread(Action test)
+        {
+            lock (uiWork)
+            {
+                if (uiThread == null)
+                {
+                    uiThread = new Thread(() =>
+                    {
+                        // As DataGen's Program does, take exceptions from event handlers (Mono
+                        // would otherwise exit the application): they fail the test.
+                        Application.ThreadException += (sender, e) => uiError = uiError ?? e.Exception;
+                        foreach (Action action in uiWork.GetConsumingEnumerable())
+                        {
+                            action();
+                        }
+                    });
+                    uiThread.IsBackground = true;
+                    uiThread.SetApartmentState(ApartmentState.STA);
+                    uiThread.Start();
+                }
+            }
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                uiWork.Add(() =>
+                {
+                    try
+                    {
+                        uiError = null;
+                        test();
+                        error = uiError;
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    finally
+                    {
+                        done.Set();
+                    }
+                });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
         }
 
         /// <summary>
@@ -96,7 +157,7 @@ namespace DataGen.Tests
                     throw new TimeoutException();
                 }
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
+                Thread.Sleep(10);
             }
         }
 
