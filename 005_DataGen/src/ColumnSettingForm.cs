@@ -166,7 +166,7 @@ namespace DataGen
             // Caps the list at MaxColumnCount (1024) columns.
             if (MaxColumnCount <= lstColumns.Items.Count)
             {
-                MessageBox.Show(this, AppResource.MaxColumnCountReached);
+                MessageBox.Show(this, string.Format(AppResource.MaxColumnCountReached, MaxColumnCount));
                 return;
             }
 

@@ -64,7 +64,7 @@ namespace DataGen
             else
             {
                 // どのプラグインで発生したか判定し、設計者情報を示す
-                exeName = @"plugin\" + ex.Source + ".dll";
+                exeName = Path.Combine("plugin", ex.Source + ".dll");
             }
             string pluginName = string.Empty;
             // If the file is not found, the developer block is left out and the report starts at

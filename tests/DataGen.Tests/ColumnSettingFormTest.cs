@@ -92,5 +92,27 @@ namespace DataGen.Tests
                 }
             });
         }
+
+        /// <summary>A list of 1024 columns takes no more, and says so.</summary>
+        [Fact]
+        public void AddStopsAtTheMaximumColumnCount()
+        {
+            OnUiThread(() =>
+            {
+                using (DialogDriver driver = new DialogDriver())
+                using (ColumnSettingForm form = new ColumnSettingForm())
+                {
+                    form.LoadPlugins(new PluginManager<GeneratorBase>());
+                    form.CopySettings(Enumerable.Range(1, 1024).Select(i => new ColumnSetting() { ColumnName = "Column" + i }).ToList());
+                    form.Show();
+
+                    Click(form, "btnAddColumn_Click");
+
+                    Assert.Equal(1024, form.ColumnSettings.Count);
+                    Assert.Equal(new[] { string.Format(AppResource.MaxColumnCountReached, 1024) }, driver.Messages);
+                    Assert.Contains("1024", driver.Messages[0]);
+                }
+            });
+        }
     }
 }

@@ -108,9 +108,38 @@ namespace DataGen.Tests
                     Assert.Equal(string.Format(row, "001", "z"), lines[3]);
                     Assert.Equal("", lines[4]);
 
+                    Assert.Equal(66, ((ToolStripProgressBar)Get(form, "toolStripProgressBar1")).Value);
+                    Assert.Equal(AppResource.GenerateCompletedMessage, ((ToolStripStatusLabel)Get(form, "toolStripStatusLabel1")).Text);
                     DataGridView grid = (DataGridView)Get(form, "dgvGeneratedData");
                     Assert.Equal(3, grid.Rows.Count);
                     Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", grid.Rows[2].Cells["NameReading"].Value);
+                }
+            });
+        }
+
+        /// <summary>Cancel stops a long run at the next row; the file keeps what was written.</summary>
+        [Fact]
+        public void CancelStopsALongRun()
+        {
+            OnUiThread(() =>
+            {
+                string output = Path.Combine(NewFolder(), "out.csv");
+                using (DialogDriver driver = new DialogDriver())
+                using (MainForm form = StartMainForm(driver))
+                {
+                    AddColumn(form, "Number", "FixedInt32Generator", Settings("FixedValue", 1));
+                    ((NumericUpDown)Get(form, "nudGenerateCount")).Value = int.MaxValue;
+                    driver.FileNames.Enqueue(output);
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    Click(form, "btnGenerate_Click");
+                    Assert.True(((Button)Get(form, "btnCancel")).Enabled);
+
+                    Click(form, "btnCancel_Click");
+                    PumpUntil(() => Get(form, "dataGenerateWorker") == null);
+
+                    Assert.Equal(new[] { AppResource.GenerateCancelledMessage }, driver.Messages);
+                    Assert.StartsWith("Number\r\n", File.ReadAllText(output));
+                    Assert.True(((Button)Get(form, "btnGenerate")).Enabled);
                 }
             });
         }
