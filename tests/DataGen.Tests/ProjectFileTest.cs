@@ -55,8 +55,9 @@ namespace DataGen.Tests
         }
 
         /// <summary>
-        /// A project whose plug-in is missing names it, a file that is not a project gets its
-        /// message, and either leaves the open project as it was.
+        /// A project whose plug-in is missing names it, a file that is not a project, or a project
+        /// with a setting of an unknown type, gets its message; each leaves the open project as it
+        /// was.
         /// </summary>
         [Fact]
         public void FilesThatCannotBeOpenedAreRefused()
@@ -73,14 +74,19 @@ namespace DataGen.Tests
                     AddColumn(form, "Text", "FixedStringGenerator", Settings("FixedValue", "abc"));
                     driver.FileNames.Enqueue(projectPath);
                     Click(form, "tsmFile_SaveAs_Click");
-                    File.WriteAllText(projectPath, File.ReadAllText(projectPath).Replace("FixedStringGenerator<", "MissingGenerator<"));
+                    string project = File.ReadAllText(projectPath);
+                    File.WriteAllText(projectPath, project.Replace("FixedStringGenerator<", "MissingGenerator<"));
+                    string unknownType = Path.Combine(folder, "type.proj");
+                    File.WriteAllText(unknownType, System.Text.RegularExpressions.Regex.Replace(project, "type=\"[^\"]*\"", "type=\"No.Such.Type\""));
                     driver.FileNames.Enqueue(projectPath);
                     driver.FileNames.Enqueue(notProject);
+                    driver.FileNames.Enqueue(unknownType);
 
                     Click(form, "tsmFile_Open_Click");
                     Click(form, "tsmFile_Open_Click");
+                    Click(form, "tsmFile_Open_Click");
 
-                    Assert.Equal(new[] { AppResource.PluginNotFound + "\r\nDataGen.Generator.MissingGenerator", AppResource.FileLoadErrorMessage_InaccurateFileSpecified },
+                    Assert.Equal(new[] { AppResource.PluginNotFound + "\r\nDataGen.Generator.MissingGenerator", AppResource.FileLoadErrorMessage_InaccurateFileSpecified, AppResource.FileLoadErrorMessage_InaccurateFileSpecified },
                         driver.Messages.Select(m => m.Replace(System.Environment.NewLine, "\r\n")));
                     Assert.Equal("Text", Project(form).ColumnSettings.Single().ColumnName);
                 }
