@@ -164,6 +164,8 @@ namespace DataGen.Generator {
                     // composite format. For example "D5" becomes "{0:D5}", and 42 is shown as
                     // "00042".
                     this.formatString = "{0:" + temp + "}";
+                } else {
+                    this.formatString = string.Empty;
                 }
             }
 

@@ -90,7 +90,7 @@ namespace DataGen.Generator
                 return;
             }
 
-            int index = this.lstOrderList.Items.IndexOf(targetItem);
+            int index = this.lstOrderList.SelectedIndex;
             int newIndex = index - 1;
 
             if (index < 0)
@@ -119,7 +119,7 @@ namespace DataGen.Generator
                 return;
             }
 
-            int index = this.lstOrderList.Items.IndexOf(targetItem);
+            int index = this.lstOrderList.SelectedIndex;
             int newIndex = index + 1;
 
             if (index < 0)

@@ -56,11 +56,13 @@ namespace DataGen.Plugin.Common
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = "辞書ファイル (*.csv;*.txt)|*.csv;*.txt|すべてのファイル (*.*)|*.*";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                this.txtDictionaryPath.Text = openFileDialog.FileName;
+                openFileDialog.Filter = "辞書ファイル (*.csv;*.txt)|*.csv;*.txt|すべてのファイル (*.*)|*.*";
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtDictionaryPath.Text = openFileDialog.FileName;
+                }
             }
         }
     }

@@ -72,6 +72,26 @@ namespace DataGen.Tests
             });
         }
 
+        /// <summary>A format applied, then cleared and applied again, gives the plain value again.</summary>
+        [Fact]
+        public void AClearedFormatGivesThePlainValueAgain()
+        {
+            OnUiThread(() =>
+            {
+                DateTime day = new DateTime(2020, 1, 2);
+                foreach (GeneratorBase generator in new[] {
+                    Generator("RandomInt32Generator", Settings("LowerLimit", 4, "UpperLimit", 4, "FormatString", "D3")),
+                    Generator("ContinuousInt32Generator", Settings("StartValue", 4, "EndValue", 9, "Step", 1, "IsLoop", false, "FormatString", "D3")),
+                    Generator("RandomDateGenerator", Settings("LowerLimit", day, "UpperLimit", day, "FormatString", "yyyy")),
+                    Generator("RandomDateTimeGenerator", Settings("LowerLimit", day, "UpperLimit", day, "FormatString", "yyyy")),
+                    Generator("RandomTimeGenerator", Settings("LowerLimit", day, "UpperLimit", day, "FormatString", "HH")) })
+                {
+                    generator.SetPluginSettings(Settings("FormatString", ""));
+                    Assert.IsNotType<string>(generator.Execute().Value);
+                }
+            });
+        }
+
         [Fact]
         public void ListedStringsWrapAndAnEmptyListGivesEmptyText()
         {

@@ -16,8 +16,9 @@ namespace DataGen.Core {
         public static double GetRandomDouble(int division) {
             // Uses division random bytes; GetRandomInt32 passes 4, giving 2^32 distinct values.
             byte[] randomNumber = new byte[division];
-            RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
-            rng.GetBytes(randomNumber);
+            using(RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider()) {
+                rng.GetBytes(randomNumber);
+            }
 
             double value = 0.0;
             for(int i = 0; i < division; i++) {

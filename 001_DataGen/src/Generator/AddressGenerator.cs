@@ -74,9 +74,9 @@ namespace DataGen.Generator {
                 this.maxIndex = this.loadedStrings.Count - 1;
             }
 
-            // With no file, or a missing path, each call returns a new empty record rather than
-            // null.
-            if(this.loadedStrings == null) {
+            // With no file, a missing path or no entries, each call returns a new empty record
+            // rather than null.
+            if(this.loadedStrings == null || this.maxIndex < 0) {
                 ret = new AddressGeneratorData();
             }
             else {

@@ -15,8 +15,10 @@ namespace DataGen.Core
         {
             byte[] buffer = new byte[division];
 
-            RNGCryptoServiceProvider Generator = new RNGCryptoServiceProvider();
-            Generator.GetBytes(buffer);
+            using (RNGCryptoServiceProvider Generator = new RNGCryptoServiceProvider())
+            {
+                Generator.GetBytes(buffer);
+            }
 
             double result = 0;
 

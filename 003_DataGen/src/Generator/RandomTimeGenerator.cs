@@ -86,8 +86,12 @@ namespace DataGen.Generator
                     if (!String.IsNullOrEmpty(temp))
                     {
                         // Wraps the text as a format item, e.g. "HH:mm" becomes "{0:HH:mm}". An
-                        // empty value keeps any earlier format.
+                        // empty value clears any earlier format.
                         formatString = "{0:" + temp + "}";
+                    }
+                    else
+                    {
+                        formatString = String.Empty;
                     }
                 }
             }

@@ -21,9 +21,11 @@ namespace DataGen.Core
 			// Puts division bytes together as a little-endian number and divides by its maximum,
 			// giving a value in [0, 1]; with 4 bytes that maximum is 4294967295.
 			var randomByte = new Byte[division];
-			// A new provider is made on every call and is never disposed.
-			var provider = new RNGCryptoServiceProvider();
-			provider.GetBytes(randomByte);
+			// A new provider is made on every call and disposed after it.
+			using (var provider = new RNGCryptoServiceProvider())
+			{
+				provider.GetBytes(randomByte);
+			}
 
 			Double tmp = 0;
 			for (Int32 i = 0; i < division; i++)

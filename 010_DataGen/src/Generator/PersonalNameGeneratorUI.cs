@@ -63,37 +63,43 @@ namespace DataGen.Generator
 		/// </summary>
 		private void btnSurNameDictBrowse_Click(object sender, EventArgs e)
 		{
-			var openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
-			openFileDialog.Multiselect = false;
-
-			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			using (var openFileDialog = new OpenFileDialog())
 			{
-				this.txtSurNameDictionaryPath.Text = openFileDialog.FileName;
+				openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
+				openFileDialog.Multiselect = false;
+
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				{
+					this.txtSurNameDictionaryPath.Text = openFileDialog.FileName;
+				}
 			}
 		}
 
 		private void btnFemaleNameDictBrowse_Click(object sender, EventArgs e)
 		{
-			var openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
-			openFileDialog.Multiselect = false;
-
-			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			using (var openFileDialog = new OpenFileDialog())
 			{
-				this.txtFemaleNameDictionaryPath.Text = openFileDialog.FileName;
+				openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
+				openFileDialog.Multiselect = false;
+
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				{
+					this.txtFemaleNameDictionaryPath.Text = openFileDialog.FileName;
+				}
 			}
 		}
 
 		private void btnMaleNameDictBrowse_Click(object sender, EventArgs e)
 		{
-			var openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
-			openFileDialog.Multiselect = false;
-
-			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			using (var openFileDialog = new OpenFileDialog())
 			{
-				this.txtMaleNameDictionaryPath.Text = openFileDialog.FileName;
+				openFileDialog.Filter = PersonalNameGeneratorResource.OpenFileDialogFilter;
+				openFileDialog.Multiselect = false;
+
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				{
+					this.txtMaleNameDictionaryPath.Text = openFileDialog.FileName;
+				}
 			}
 		}
 	}

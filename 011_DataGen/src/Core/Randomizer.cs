@@ -28,8 +28,10 @@ namespace DataGen.Core
         public static double GetRandomDouble(int division)
         {
             var buff = new byte[division];
-            var cryptoServiceProvider = new RNGCryptoServiceProvider();
-            cryptoServiceProvider.GetBytes(buff);
+            using (var cryptoServiceProvider = new RNGCryptoServiceProvider())
+            {
+                cryptoServiceProvider.GetBytes(buff);
+            }
             var rand = 0.0;
 
             for (var i = 0; i < division; i++)

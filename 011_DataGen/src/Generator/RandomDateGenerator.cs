@@ -135,12 +135,16 @@ namespace DataGen.Generator
                 // A null entry under this key throws NullReferenceException on ToString.
                 var encode = pluginSettings[RandomDateGeneratorConstants.FormatStringKey].ToString();
 
-                // An empty pattern leaves the previously stored formatString unchanged. A
-                // non-empty one is wrapped so string.Format applies it to argument 0.
+                // An empty pattern clears the previously stored formatString. A non-empty one is
+                // wrapped so string.Format applies it to argument 0.
                 if (!string.IsNullOrEmpty(encode))
                 {
                     // 日付型から確実に文字列に変換するため、フォーマットで調整します
                     this.formatString = "{0:" + encode + "}";
+                }
+                else
+                {
+                    this.formatString = string.Empty;
                 }
             }
         }

@@ -16,8 +16,10 @@ namespace DataGen.Core
         public static double GetRandomDouble(int division)
         {
             byte[] bytes = new byte[division];
-            RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
-            random.GetBytes(bytes);
+            using (RNGCryptoServiceProvider random = new RNGCryptoServiceProvider())
+            {
+                random.GetBytes(bytes);
+            }
 
             double res = 0;
             for (int i = 0; i < division; i++)

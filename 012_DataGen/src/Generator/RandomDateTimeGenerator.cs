@@ -122,12 +122,16 @@ namespace DataGen.Generator
                 if (pluginSettings.ContainsKey(RandomDateTimeGeneratorConstants.FormatStringKey))
                 {
                     string strFormat = pluginSettings[RandomDateTimeGeneratorConstants.FormatStringKey].ToString();
-                    // An empty format never clears a format that was set earlier.
+                    // An empty format clears a format that was set earlier.
                     if (!string.IsNullOrEmpty(strFormat))
                     {
                         // Wrapping the panel text turns e.g. "yyyy/MM/dd" into "{0:yyyy/MM/dd}"
                         // for string.Format.
                         this.formatString = "{0:" + strFormat + "}";
+                    }
+                    else
+                    {
+                        this.formatString = string.Empty;
                     }
                 }
             }

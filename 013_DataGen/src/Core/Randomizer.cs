@@ -16,8 +16,10 @@ namespace DataGen.Core
         public static double GetRandomDouble(int division)
         {
             byte[] buffer = new byte[division];
-            var csp = new RNGCryptoServiceProvider();
-            csp.GetBytes(buffer);
+            using (var csp = new RNGCryptoServiceProvider())
+            {
+                csp.GetBytes(buffer);
+            }
             double d = 0;
             // Reads the bytes as a little-endian unsigned number from 0 to 256^division - 1.
             for (int i = 0; i < division; i++)

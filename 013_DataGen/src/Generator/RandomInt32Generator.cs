@@ -109,12 +109,16 @@ namespace DataGen.Generator
                 if (pluginSettings.ContainsKey(RandomInt32GeneratorConstants.FormatStringKey))
                 {
                     string tmpFormatString = pluginSettings[RandomInt32GeneratorConstants.FormatStringKey].ToString();
-                    // An empty pattern leaves the pattern already set in place.
+                    // An empty pattern clears the pattern already set.
                     if (!String.IsNullOrEmpty(tmpFormatString))
                     {
                         // Wraps the pattern as a composite format item: "D5" becomes "{0:D5}", so
                         // 42 is written as "00042".
                         this.formatString = "{0:" + tmpFormatString + "}";
+                    }
+                    else
+                    {
+                        this.formatString = String.Empty;
                     }
                 }
             }
