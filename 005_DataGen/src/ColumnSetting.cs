@@ -102,8 +102,10 @@ namespace DataGen
                         // プラグインをもとに初期化し、パラメータを設定
                         generator.PluginUI.SetPluginSettings(this.generatorParameters);
                         // Assigned to the field, not the property, so the loaded parameters are
-                        // not overwritten by UpdateGeneratorInfo.
+                        // not overwritten by UpdateGeneratorInfo; the plug-in name, which is not
+                        // saved, is taken here.
                         this.generator = generator;
+                        this.pluginName = generator.PluginName;
                     }
                 }
             }

@@ -192,14 +192,16 @@ namespace DataGen
         /// </summary>
         private void btnRemoveColumn_Click(object sender, EventArgs e)
         {
-            // The previous row's edited name is not saved here; removing shifts indices, and
-            // pastSelectedIndex then refers to whatever row now sits at the removed position.
+            // The removed row's edited name is not saved. Removing shifts indices, so
+            // pastSelectedIndex is cleared first: the selection change that the removal fires
+            // would otherwise write that name over the row now at the removed position.
             int selectedIndex = lstColumns.SelectedIndex;
 
             if (selectedIndex < 0)
             {
                 return;
             }
+            pastSelectedIndex = -1;
 
             // リストから削除
             lstColumns.Items.RemoveAt(selectedIndex);

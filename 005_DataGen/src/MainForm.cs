@@ -595,9 +595,9 @@ namespace DataGen
             {
                 try
                 {
-                    // The file is opened exclusively (FileShare.None), so another process holding
-                    // it open makes this throw IOException.
-                    using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    // The file is opened for reading only, and exclusively (FileShare.None), so
+                    // another process holding it open makes this throw IOException.
+                    using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.None))
                     {
                         // A null XmlResolver keeps the loader from fetching external entities or
                         // DTDs referenced by the file.
@@ -1071,6 +1071,12 @@ namespace DataGen
                                     column2Data[projectSettings.ColumnSettings[j].ColumnName] = new ReferenceColumnNotFoundData();
                                 }
                             }
+                            else
+                            {
+                                // So does a column that names no column at all, keeping every
+                                // column of the row in column2Data.
+                                column2Data[projectSettings.ColumnSettings[j].ColumnName] = new ReferenceColumnNotFoundData();
+                            }
                         }
                     }
 
@@ -1148,6 +1154,10 @@ namespace DataGen
                 return true;
             }
             if (!projectSettings.EnclosingStringInDoubleQuote.HasValue && strValue != null && (strValue.EndsWith(" ") || strValue.EndsWith("\t")))
+            {
+                return true;
+            }
+            if (!projectSettings.EnclosingStringInDoubleQuote.HasValue && strValue != null && (strValue.Contains("\"") || strValue.Contains("\r") || strValue.Contains("\n")))
             {
                 return true;
             }

@@ -52,9 +52,11 @@ namespace DataGen
                 return;
             }
             XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
-            while (!XmlNodeType.EndElement.Equals(reader.NodeType))
+            // The reader may already stand on a KeyValuePair or a Value element, or on whitespace
+            // before it; ReadToNextSibling alone would skip an element it stands on.
+            while (!XmlNodeType.EndElement.Equals(reader.MoveToContent()))
             {
-                if (!reader.ReadToNextSibling("KeyValuePair"))
+                if (!reader.IsStartElement("KeyValuePair") && !reader.ReadToNextSibling("KeyValuePair"))
                 {
                     break;
                 }
@@ -69,7 +71,7 @@ namespace DataGen
                 reader.ReadEndElement(); // read </Key> tag
 
                 // A key without a Value element is skipped, so that entry is not added.
-                if (!reader.ReadToNextSibling("Value"))
+                if (!reader.IsStartElement("Value") && (reader.NodeType != XmlNodeType.Element || !reader.ReadToNextSibling("Value")))
                 {
                     // There exist no value element.
                     reader.ReadEndElement(); // read </KeyValuePair> tag

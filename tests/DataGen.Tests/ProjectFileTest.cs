@@ -50,6 +50,17 @@ namespace DataGen.Tests
                     string output = Path.Combine(folder, "out.csv");
                     Generate(form, driver, output);
                     Assert.Equal("Address,Zip\r\n大阪府大阪市北区梅田,5300001\r\n大阪府大阪市北区梅田,5300001\r\n", File.ReadAllText(output, ShiftJis));
+
+                    // A project file without indentation, and one that cannot be written, open too.
+                    File.WriteAllText(projectPath, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(projectPath), ">\\s+<", "><"));
+                    File.SetAttributes(projectPath, FileAttributes.ReadOnly);
+                    Click(form, "tsmFile_New_Click");
+                    driver.Messages.Clear();
+                    driver.FileNames.Enqueue(projectPath);
+                    Click(form, "tsmFile_Open_Click");
+                    Assert.Empty(driver.Messages);
+                    Assert.Equal(dictionary, ((FilePath)Project(form).ColumnSettings[0].GeneratorParameters["DictionaryPath"]).Path);
+                    Assert.Equal("Address", Project(form).ColumnSettings[1].GeneratorParameters["DataGen:ReferenceColumnName"]);
                 }
             });
         }

@@ -12,8 +12,8 @@ namespace DataGen.Tests
     public class ProjectRulesTest
     {
         /// <summary>
-        /// Automatic quoting quotes a field that holds the separator or starts or ends with a
-        /// space or tab, doubling its quotes; "never" quotes nothing.
+        /// Automatic quoting quotes a field that holds the separator or a quote or starts or ends
+        /// with a space or tab, doubling its quotes; "never" quotes nothing.
         /// </summary>
         [Fact]
         public void AutomaticQuotingFollowsTheSeparatorAndOuterBlanks()
@@ -23,7 +23,7 @@ namespace DataGen.Tests
                 using (DialogDriver driver = new DialogDriver())
                 using (MainForm form = StartMainForm(driver))
                 {
-                    Assert.Equal(new[] { true, true, true, true, false, false }, new[] { "a,b", " a", "a\t", "\"a\", b", "a\"b", "a;b" }.Select(v => (bool)Call(form, "NeedEnclosingStringInDoubleQuote", v)));
+                    Assert.Equal(new[] { true, true, true, true, true, false }, new[] { "a,b", " a", "a\t", "\"a\", b", "a\"b", "a;b" }.Select(v => (bool)Call(form, "NeedEnclosingStringInDoubleQuote", v)));
                     Project(form).EnclosingStringInDoubleQuote = false;
                     Assert.False((bool)Call(form, "NeedEnclosingStringInDoubleQuote", "a,b"));
                 }
