@@ -59,9 +59,8 @@ namespace DataGen
                 // still matches on reload in UpdateGenerator.
                 this.generatorAssemblyName = new AssemblyName(this.generator.GetType().Assembly.FullName).Name;
                 this.generatorClassName = this.generator.GetType().FullName;
-                // Snapshots the plugin UI's current settings; the cast assumes GetPluginSettings
-                // returns a Dictionary<string, object> and throws otherwise.
-                this.generatorParameters = new SerializableDictionary<string, object>((System.Collections.Generic.Dictionary<string, object>)this.generator.PluginUI.GetPluginSettings());
+                // Snapshots the plugin UI's current settings.
+                this.generatorParameters = new SerializableDictionary<string, object>(this.generator.PluginUI.GetPluginSettings());
             }
             else
             {

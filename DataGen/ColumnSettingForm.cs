@@ -397,8 +397,7 @@ namespace DataGen
             lstColumns.Items[index2] = targetColumn;
 
             // 列設定も入れ替え
-            ColumnSetting swapHolder = new ColumnSetting();
-            swapHolder = columnSettings[index];
+            ColumnSetting swapHolder = columnSettings[index];
             columnSettings[index] = columnSettings[index2];
             columnSettings[index2] = swapHolder;
 
@@ -439,8 +438,7 @@ namespace DataGen
             lstColumns.Items[index2] = targetColumn;
 
             // 列設定も入れ替え
-            ColumnSetting swapHolder = new ColumnSetting();
-            swapHolder = columnSettings[index];
+            ColumnSetting swapHolder = columnSettings[index];
             columnSettings[index] = columnSettings[index2];
             columnSettings[index2] = swapHolder;
 

@@ -21,7 +21,6 @@ namespace DataGen
     public class MainForm : Form
     {
         private DataGenProjectSettings projectSettings = new DataGenProjectSettings();
-        #region Fragments
         /// <summary>
         /// Set by every edit path and cleared only after a successful save, new or open. The close,
         /// new and open actions prompt to save while it is true.
@@ -33,8 +32,6 @@ namespace DataGen
         /// プレビューする件数
         /// </summary>
         private const int MaxPreviewRowCount = 100;
-        #endregion
-
         #endregion
 
         private PluginManager<GeneratorBase> pluginManager = new PluginManager<GeneratorBase>();
@@ -779,7 +776,7 @@ namespace DataGen
             // floor(65535 / 1000) = 65 each.
             if ((double)columnCount * 100 > ushort.MaxValue)
             {
-                return (float)Math.Floor((double)((float)ushort.MaxValue / columnCount));
+                return (float)Math.Floor((float)ushort.MaxValue / columnCount);
             }
             else
             {
@@ -904,7 +901,7 @@ namespace DataGen
         {
             // The ratio uses the zero-based row index. For 200 rows the last row (i = 199) reports
             // 99, and completion is signalled by RunWorkerCompleted instead.
-            int ratio = (int)((float)current / (float)this.projectSettings.GenerateCount * 100d);
+            int ratio = (int)((float)current / this.projectSettings.GenerateCount * 100d);
             if (this.beforePersentage != ratio)
             {
                 // The label text pads the percent to three characters, so " 5%" and "100%" line
@@ -1256,8 +1253,7 @@ namespace DataGen
                     FilePath fp = kv.Value as FilePath;
                     if (fp != null)
                     {
-                        string relativePath = this.ConvertToRelativePath(fp.Path, projectPath);
-                        fp.Path = relativePath;
+                        fp.Path = this.ConvertToRelativePath(fp.Path, projectPath);
                         if (cs.Generator != null && cs.Generator.PluginUI != null)
                         {
                             cs.Generator.PluginUI.SetPluginSettings(cs.GeneratorParameters);
@@ -1284,8 +1280,7 @@ namespace DataGen
                     FilePath fp = kv.Value as FilePath;
                     if (fp != null)
                     {
-                        string absolutePath = this.ConvertToAbsolutePath(fp.Path, projectPath);
-                        fp.Path = absolutePath;
+                        fp.Path = this.ConvertToAbsolutePath(fp.Path, projectPath);
                         if (cs.Generator != null && cs.Generator.PluginUI != null)
                         {
                             cs.Generator.PluginUI.SetPluginSettings(cs.GeneratorParameters);

@@ -69,8 +69,7 @@ namespace DataGen
                 {
                     this.rdbEscapeNotAlways.Checked = true;
                 }
-                int sep = csvSetting.SeparatorCharacter;
-                switch (sep)
+                switch (csvSetting.SeparatorCharacter)
                 {
                     case 1:
                         this.rdbSeparatorTab.Checked = true;
