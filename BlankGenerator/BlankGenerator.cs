@@ -71,9 +71,7 @@ namespace DataGen.Generator
             // The clone gets its own panel carrying a copy of this panel's state, so changes on
             // one panel do not reach the other.
             NoSettingsUI ui = new NoSettingsUI();
-            // The cast assumes GetPluginSettings returns a Dictionary<string, object>; any other
-            // runtime type makes this line throw InvalidCastException.
-            ui.SetPluginSettings((Dictionary<string, object>)this.PluginUI.GetPluginSettings());
+            ui.SetPluginSettings(this.PluginUI.GetPluginSettings());
             result.PluginUI = ui;
             return result;
         }

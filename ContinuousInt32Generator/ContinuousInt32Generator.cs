@@ -49,7 +49,7 @@ namespace DataGen.Generator {
                 // SetPluginSettings.
                 Dictionary<string, object> settings = this.pluginUI.GetPluginSettings();
 
-                if (settings.ContainsKey("FormatString") && !string.IsNullOrEmpty((string)settings["FormatString"])) {
+                if (settings.ContainsKey(ContinuousInt32GeneratorConstants.FormatStringKey) && !string.IsNullOrEmpty((string)settings[ContinuousInt32GeneratorConstants.FormatStringKey])) {
 				    return typeof(string);
                 }
 

@@ -8,11 +8,9 @@ namespace DataGen.Generator {
         /// </summary>
         public static bool InRangeIfAdd(int value1, int value2) {
             // decimalで演算して値に収まるかを判断
-            decimal temp1 = (decimal)value1;
-            decimal temp2 = (decimal)value2;
-            decimal temp3 = temp1 + temp2;
+            decimal sum = (decimal)value1 + value2;
 
-            return (temp3 <= Int32.MaxValue) && (temp3 >= Int32.MinValue);
+            return (sum <= Int32.MaxValue) && (sum >= Int32.MinValue);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DataGen.Core
 			{
 				tmp += randomByte[i] * (Math.Pow(256, i));
 			}
-			return (Double)tmp / (Math.Pow(256, division) - 1);
+			return tmp / (Math.Pow(256, division) - 1);
 		}
 
 		/// <summary>Int32型で範囲指定した乱数を発生させます。</summary>

@@ -60,8 +60,8 @@ namespace DataGen.Generator
                 var currentSettings = this.pluginUI.GetPluginSettings();
 
                 // 変換文字が設定された場合
-                if (currentSettings.ContainsKey("FormatString")
-                    && !string.IsNullOrEmpty((string)currentSettings["FormatString"]))
+                if (currentSettings.ContainsKey(RandomDateGeneratorConstants.FormatStringKey)
+                    && !string.IsNullOrEmpty((string)currentSettings[RandomDateGeneratorConstants.FormatStringKey]))
                 {
                     return typeof(string);
                 }

@@ -47,10 +47,10 @@ namespace DataGen.Generator
             this.pluginSettings.Clear();
             // Date drops the time of day, so the upper bound is midnight of the chosen day and
             // generated dates never pass that instant.
-            this.pluginSettings.Add("LowerLimit", this.dtpLowerLimitDate.Value.Date);
-            this.pluginSettings.Add("UpperLimit", this.dtpUpperLimitDate.Value.Date);
+            this.pluginSettings.Add(RandomDateGeneratorConstants.LowerLimitKey, this.dtpLowerLimitDate.Value.Date);
+            this.pluginSettings.Add(RandomDateGeneratorConstants.UpperLimitKey, this.dtpUpperLimitDate.Value.Date);
             // TextBox.Text is never null; empty text means dates are produced as Date values.
-            this.pluginSettings.Add("FormatString", this.txtFormatString.Text);
+            this.pluginSettings.Add(RandomDateGeneratorConstants.FormatStringKey, this.txtFormatString.Text);
 
             return this.pluginSettings;
         }
@@ -68,16 +68,14 @@ namespace DataGen.Generator
 
             if (pluginSettings.ContainsKey(RandomDateGeneratorConstants.LowerLimitKey))
             {
-                var lower = (DateTime)pluginSettings[RandomDateGeneratorConstants.LowerLimitKey];
                 // A stored value outside the picker's range throws ArgumentOutOfRangeException
                 // here.
-                this.dtpLowerLimitDate.Value = lower.Date;
+                this.dtpLowerLimitDate.Value = ((DateTime)pluginSettings[RandomDateGeneratorConstants.LowerLimitKey]).Date;
             }
 
             if (pluginSettings.ContainsKey(RandomDateGeneratorConstants.UpperLimitKey))
             {
-                var upper = (DateTime)pluginSettings[RandomDateGeneratorConstants.UpperLimitKey];
-                this.dtpUpperLimitDate.Value = upper.Date;
+                this.dtpUpperLimitDate.Value = ((DateTime)pluginSettings[RandomDateGeneratorConstants.UpperLimitKey]).Date;
             }
 
             if (pluginSettings.ContainsKey(RandomDateGeneratorConstants.FormatStringKey))

@@ -88,8 +88,7 @@ namespace DataGen.Generator
                 // result type can differ from GenerateDataType.
                 try
                 {
-                    string strResult = string.Format(this.formatString, crrDateTime);
-                    addOnGenData.Value = strResult;
+                    addOnGenData.Value = string.Format(this.formatString, crrDateTime);
                 }
                 catch
                 {

@@ -64,15 +64,13 @@ namespace DataGen.Generator
 
             if (pluginSettings.ContainsKey(RandomTimeGeneratorConstants.LowerLimitKey))
             {
-                var temp = (DateTime)pluginSettings[RandomTimeGeneratorConstants.LowerLimitKey];
                 // The picker throws if the value lies outside its MinDate..MaxDate range.
-                this.dtpLowerLimitTime.Value = temp;
+                this.dtpLowerLimitTime.Value = (DateTime)pluginSettings[RandomTimeGeneratorConstants.LowerLimitKey];
             }
 
             if (pluginSettings.ContainsKey(RandomTimeGeneratorConstants.UpperLimitKey))
             {
-                var temp = (DateTime)pluginSettings[RandomTimeGeneratorConstants.UpperLimitKey];
-                this.dtpUpperLimitTime.Value = temp;
+                this.dtpUpperLimitTime.Value = (DateTime)pluginSettings[RandomTimeGeneratorConstants.UpperLimitKey];
             }
 
             if (pluginSettings.ContainsKey(RandomTimeGeneratorConstants.FormatStringKey))
